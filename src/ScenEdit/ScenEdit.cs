@@ -39,8 +39,8 @@ namespace SimMan
 		}
 
 		/// <summary>
-		/// Keeps the loaded scenario's code generation version, e.g. "4.1-SimMan", and sets the
-		/// scenario version from its leading major.minor.
+		/// Keeps the loaded scenario's code generation version (its leading "major.minor" and a suffix) and sets the
+		/// scenario version from it.
 		/// </summary>
 		public void setLoadedScenarioCodeGenVersionString(string version)
 		{

@@ -18,7 +18,7 @@ namespace ScenarioUnitTest
 		{
 			new CommandLineArgs(new string[] { "DisableMyDocuments=true" });
 			scenEdit = new ScenEdit(null);
-			scenEdit.setLoadedScenarioCodeGenVersionString("4.1-SimMan");
+			scenEdit.setLoadedScenarioCodeGenVersionString("4.1");
 		}
 
 		#region editor
@@ -36,7 +36,7 @@ namespace ScenarioUnitTest
 
 			new CommandLineArgs(new string[] { "DisableDiagram=true", "DisableMyDocuments=true" });
 			ScenEdit withoutDiagram = new ScenEdit(null);
-			withoutDiagram.setLoadedScenarioCodeGenVersionString("4.1-SimMan");
+			withoutDiagram.setLoadedScenarioCodeGenVersionString("4.1");
 			Assert.AreEqual(null, withoutDiagram.createFrame("TestFrame2", 0, 0).Parent);
 		}
 
