@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -93,7 +94,7 @@ namespace SimMan
 			{
 				if (action[1] == typeof(MediaAction).Name)
 				{
-					foreach (string item in action[3].Split(new char[] { '*' }, System.StringSplitOptions.RemoveEmptyEntries))
+					foreach (string item in action[3].Split(new char[] { '*' }, StringSplitOptions.RemoveEmptyEntries))
 					{
 						if (item.Split(';')[1] == kind)
 						{
