@@ -610,8 +610,8 @@ namespace ScenarioUnitTest
 				Console.WriteLine(c + " == \n\r" + d);
 				Assert.AreEqual(c, d);
 
-				// Unpacking with an ID that no message uses is expected to throw. Any exception
-				// raised in this block is absorbed by the inner catch, so it never reaches the
+				// Unpacking with an ID that no message uses is expected to throw. Only that
+				// ArgumentException is absorbed by the inner catch; a failed assertion reaches the
 				// outer failure handler.
 				try
 				{
@@ -622,7 +622,7 @@ namespace ScenarioUnitTest
 					Console.WriteLine(c + " != \n\r" + d);
 					Assert.AreEqual(1, 0);
 				}
-				catch (Exception)
+				catch (ArgumentException)
 				{
 					//since there is no msg to sound with this ID - the deserialization will fail
 				}
